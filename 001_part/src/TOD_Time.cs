@@ -4,7 +4,7 @@ public class TOD_Time : MonoBehaviour {
 
 	private TOD_Sky sky;
 	
-	public string MyTime;
+	public string MyTime = "fast";
 	public bool MyRain;
 	
 	public float DayLengthInMinutes = 30f;
@@ -36,7 +36,6 @@ public class TOD_Time : MonoBehaviour {
         // We also progress the moon phases
         float moonPhaseProgress = Time.deltaTime / (30.0f * dayLength) * 2.0f;
 
-        // MyTime is compared with Equals, so a null value throws here every frame.
         if (MyTime.Equals("fast") && ProgressTime)
         {
             sky.Cycle.TimeOfDay += timeIncrease;
