@@ -188,10 +188,11 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ClickSpawnsExplosionSevenUnitsAlongTheRay()
+	public void ClickSpawnsExplosionSevenUnitsAlongTheRayFromTheCamera()
 	{
+		Camera.main.transform.position = new Vector3(0f, 1f, -10f);
 		Example.Step("click 1024 384");
-		Assert.Equal("(4.27, 0.00, 5.55)", GameObject.Find("Explosion(Clone)").transform.position.ToString());
+		Assert.Equal("(4.27, 1.00, -4.45)", GameObject.Find("Explosion(Clone)").transform.position.ToString());
 	}
 
 	[Fact]

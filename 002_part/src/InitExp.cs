@@ -13,9 +13,7 @@ public class InitExp : UnityEngine.MonoBehaviour
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			Ray ray2 = ray;
-			// The spawn point is 7 units along the ray's direction from the world origin, not from
-			// the camera, so it matches the click only when the camera is at the origin.
-			UnityEngine.Object.Instantiate(this.expPrefab, ray2.direction * 7f, Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.expPrefab, ray2.origin + ray2.direction * 7f, Quaternion.identity);
 		}
 	}
 }
