@@ -7,8 +7,7 @@ public class DestroyEffect : UnityEngine.MonoBehaviour
 	{
 		// The same X, Z and C keys that ShowAllEffect uses to spawn the next effect also remove
 		// this one.
-		bool flag = UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.X) || UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Z) || UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.C);
-		if (flag)
+		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.X) || UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Z) || UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.C))
 		{
 			UnityEngine.Object.Destroy(this.gameObject);
 		}

@@ -24,19 +24,16 @@ public class Dra_AnimSequencePlayer : UnityEngine.MonoBehaviour
 		this.time += Time.deltaTime;
 		// Time resets whenever the clip is restarted, so the sequence advances one clip length
 		// after playback began.
-		bool isPlaying = this.animation.IsPlaying(this.animName);
-		if (!isPlaying)
+		if (!this.animation.IsPlaying(this.animName))
 		{
 			this.time = 0f;
 			this.animation.Play(this.animName);
 		}
-		bool flag = this.time > this.anims[(int)this.next].length;
-		if (flag)
+		if (this.time > this.anims[(int)this.next].length)
 		{
 			this.next += 1f;
 			// When the last clip finishes, the sequence wraps to the first.
-			bool flag2 = (float)this.anims.Length == this.next;
-			if (flag2)
+			if ((float)this.anims.Length == this.next)
 			{
 				this.next = 0f;
 			}

@@ -25,8 +25,7 @@ public class Dra_EffectOnAnim : UnityEngine.MonoBehaviour
 		this.animName = this.onThisAnim.name;
 		// played keeps the effect from spawning again every frame while the clip plays. It is
 		// cleared once time reaches the clip length.
-		bool flag = this.animation.IsPlaying(this.animName) && !this.played;
-		if (flag)
+		if (this.animation.IsPlaying(this.animName) && !this.played)
 		{
 			this.time = 0f;
 			this.played = true;
@@ -34,8 +33,7 @@ public class Dra_EffectOnAnim : UnityEngine.MonoBehaviour
 			// The effect is parented to here so that it follows that object.
 			gameObject.transform.parent = this.here.transform;
 		}
-		bool flag2 = this.time < this.onThisAnim.length;
-		if (flag2)
+		if (this.time < this.onThisAnim.length)
 		{
 			this.time += Time.deltaTime;
 		}

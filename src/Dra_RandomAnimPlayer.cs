@@ -23,15 +23,13 @@ public class Dra_RandomAnimPlayer : UnityEngine.MonoBehaviour
 	{
 		this.animName = this.anims[(int)this.rnd].name;
 		this.time += Time.deltaTime;
-		bool flag = !this.animation.IsPlaying(this.animName);
-		if (flag)
+		if (!this.animation.IsPlaying(this.animName))
 		{
 			this.time = 0f;
 			this.animation.Play(this.animName);
 		}
 		// After one clip length, a new clip is picked. It may be the same one.
-		bool flag2 = this.time > this.anims[(int)this.rnd].length;
-		if (flag2)
+		if (this.time > this.anims[(int)this.rnd].length)
 		{
 			this.rnd = Mathf.Round((float)UnityEngine.Random.Range(0, this.anims.Length));
 		}

@@ -25,16 +25,13 @@ public class Dra_rotateThis : UnityEngine.MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
-		bool flag2 = this.local == flag;
-		if (flag2)
+		if (this.local)
 		{
 			// Speeds are in degrees per second. The default of 90 on X gives a quarter turn each
 			// second.
 			this.transform.Rotate(new Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * Time.deltaTime);
 		}
-		bool flag3 = !this.local;
-		if (flag3)
+		if (!this.local)
 		{
 			// With local off, rotation happens around world axes instead.
 			this.transform.Rotate(new Vector3(this.rotationSpeedX, this.rotationSpeedY, this.rotationSpeedZ) * Time.deltaTime, Space.World);

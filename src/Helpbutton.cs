@@ -29,8 +29,7 @@ public class Helpbutton : UnityEngine.MonoBehaviour
 	public void OnMouseDown()
 	{
 		// This toggles the help overlay each time it is clicked.
-		bool flag = !UnityEngine.GameObject.Find("animationList").guiTexture.enabled;
-		if (flag)
+		if (!UnityEngine.GameObject.Find("animationList").guiTexture.enabled)
 		{
 			UnityEngine.GameObject.Find("animationList").guiTexture.enabled = true;
 		}

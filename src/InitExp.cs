@@ -8,8 +8,7 @@ public class InitExp : UnityEngine.MonoBehaviour
 
 	public void Update()
 	{
-		bool mouseButtonDown = Input.GetMouseButtonDown(0);
-		if (mouseButtonDown)
+		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			Ray ray2 = ray;

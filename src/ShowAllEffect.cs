@@ -86,11 +86,9 @@ public class ShowAllEffect : UnityEngine.MonoBehaviour
 	{
 		// This shows a 1-based label, for example "1:BlueBall" when i is 0.
 		this.Text1.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)(this.i + 1), ":"), this.EffectName[this.i]);
-		bool keyDown = Input.GetKeyDown(KeyCode.Z);
-		if (keyDown)
+		if (Input.GetKeyDown(KeyCode.Z))
 		{
-			bool flag = this.i <= 0;
-			if (flag)
+			if (this.i <= 0)
 			{
 				// Going below 0 wraps to the last name, at index 51.
 				this.i = 51;
@@ -101,11 +99,9 @@ public class ShowAllEffect : UnityEngine.MonoBehaviour
 			}
 			UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
 		}
-		bool keyDown2 = Input.GetKeyDown(KeyCode.X);
-		if (keyDown2)
+		if (Input.GetKeyDown(KeyCode.X))
 		{
-			bool flag2 = this.i < 51;
-			if (flag2)
+			if (this.i < 51)
 			{
                 this.i++;
 			}
@@ -116,8 +112,7 @@ public class ShowAllEffect : UnityEngine.MonoBehaviour
 			}
 			UnityEngine.Transform transform2 = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
 		}
-		bool keyDown3 = Input.GetKeyDown(KeyCode.C);
-		if (keyDown3)
+		if (Input.GetKeyDown(KeyCode.C))
 		{
 			// C replays the current effect without changing the index.
 			UnityEngine.Transform transform3 = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
