@@ -33,7 +33,7 @@ public class Dra_AnimSequencePlayer : UnityEngine.MonoBehaviour
 		{
 			this.next += 1f;
 			// When the last clip finishes, the sequence wraps to the first.
-			if ((float)this.anims.Length == this.next)
+			if (this.anims.Length == this.next)
 			{
 				this.next = 0f;
 			}

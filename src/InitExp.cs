@@ -11,8 +11,7 @@ public class InitExp : UnityEngine.MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			Ray ray2 = ray;
-			UnityEngine.Object.Instantiate(this.expPrefab, ray2.origin + ray2.direction * 7f, Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.expPrefab, ray.origin + ray.direction * 7f, Quaternion.identity);
 		}
 	}
 }

@@ -79,13 +79,13 @@ public class ShowAllEffect : UnityEngine.MonoBehaviour
 	{
 		// The effect at index i is shown once on start. Effect[i] must be assigned in the
 		// Inspector.
-		UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
+		UnityEngine.Object.Instantiate(this.Effect[this.i], UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
 	}
 
 	public void Update()
 	{
 		// This shows a 1-based label, for example "1:BlueBall" when i is 0.
-		this.Text1.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object)(this.i + 1), ":"), this.EffectName[this.i]);
+		this.Text1.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.i + 1, ":"), this.EffectName[this.i]);
 		if (Input.GetKeyDown(KeyCode.Z))
 		{
 			if (this.i <= 0)
@@ -97,7 +97,7 @@ public class ShowAllEffect : UnityEngine.MonoBehaviour
 			{
                 this.i--;
 			}
-			UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.Effect[this.i], UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
 		}
 		if (Input.GetKeyDown(KeyCode.X))
 		{
@@ -110,12 +110,12 @@ public class ShowAllEffect : UnityEngine.MonoBehaviour
 				// Going past 51 wraps back to the first effect.
 				this.i = 0;
 			}
-			UnityEngine.Transform transform2 = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.Effect[this.i], UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
 		}
 		if (Input.GetKeyDown(KeyCode.C))
 		{
 			// C replays the current effect without changing the index.
-			UnityEngine.Transform transform3 = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.Effect[this.i], new UnityEngine.Vector3(0f, 0f, 0f), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(this.Effect[this.i], UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity);
 		}
 	}
 }

@@ -288,6 +288,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 
 		public Vector3 normalized { get { return this * (1f / (float)Math.Sqrt(x * x + y * y + z * z)); } }
